@@ -1,0 +1,22 @@
+namespace Dalmemex.Libraries.ObjTools
+{
+    [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
+    public class GenericSingleton<T> where T : class, new()
+    {
+        private static T instance;
+
+
+        public static T GetInstance()
+        {
+            lock (typeof(T))
+            {
+                if (instance == null)
+                {
+                    instance = new T();
+                }
+            }
+            return instance;
+        }
+
+    }
+}
