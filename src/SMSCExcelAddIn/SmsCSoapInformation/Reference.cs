@@ -5,7 +5,30 @@ namespace SMSCExcelAddIn.SmsCSoapInformation {
     using System.Web.Services.Protocols;
     using System;
     using System.Xml.Serialization;
+    using SMSCExcelAddIn.SmsCSoap;
     
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Web.Services.WebServiceBindingAttribute(Name="InformationSoap", Namespace="http://www.smscreator.de/gateway")]
+    public partial class Information : System.Web.Services.Protocols.SoapHttpClientProtocol {
+        
+        /// <remarks/>
+        public Information() {
+            this.Url = global::SMSCExcelAddIn.Properties.Settings.Default.SMSCExcelAddIn_SmsCSoapInformation_Information;
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.smscreator.de/gateway/QueryAccountBalance", RequestNamespace="http://www.smscreator.de/gateway", ResponseNamespace="http://www.smscreator.de/gateway", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public SOAPResponseOfDouble QueryAccountBalance(string user, string password) {
+            object[] results = this.Invoke("QueryAccountBalance", new object[] {
+                        user,
+                        password});
+            return ((SOAPResponseOfDouble)(results[0]));
+        }
+    }
     
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.1")]
@@ -1097,5 +1120,47 @@ namespace SMSCExcelAddIn.SmsCSoapInformation {
                 return ((SOAPResponseOfHLRJobList)(this.results[0]));
             }
         }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.smscreator.de/gateway")]
+    public abstract partial class EntityBase {
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.smscreator.de/gateway")]
+    public enum SmsFulTyp {
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.smscreator.de/gateway")]
+    public enum SMSJobStatus {
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.smscreator.de/gateway")]
+    public enum SMSBinDataTyp {
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.smscreator.de/gateway")]
+    public enum ErrorLevel {
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.1")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.smscreator.de/gateway")]
+    public partial class SOAPResponseOfSMSJobInfo {
     }
 }

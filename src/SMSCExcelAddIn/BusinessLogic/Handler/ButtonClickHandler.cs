@@ -169,5 +169,18 @@ namespace SMSCExcelAddIn.BusinessLogic.Handler
                 MessageBox.Show("Bitte wenden Sie sich an denn Support, Fehler:" + ex.ToString());
             }
         }
+
+        /// <summary>
+        /// Marks a row that the gateway rejected: its cells get a red fill, and the first of them
+        /// gets the error code as its comment.
+        /// </summary>
+        private void frm_OnSendError(object sender, RecipientsDataTable dataTable, RecipientsDataRow row, string errorCode)
+        {
+            Worksheet sheet = ((frmSendSMS)sender).SelectionRange.Worksheet;
+            sheet.get_Range(row.ExcelBeginRowRange, row.ExcelEndRowRange).Interior.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Red);
+            Range firstCell = sheet.get_Range(row.ExcelBeginRowRange, System.Reflection.Missing.Value);
+            firstCell.ClearComments();
+            firstCell.AddComment(errorCode);
+        }
     }
 }

@@ -37,6 +37,32 @@ namespace SMSCExcelAddIn.BusinessLogic.Handler
         public DelegateCommandBarButtonEvent_Click ComBarButtonClick;
 
         /// <summary>
+        /// Adds a button to the ComBar and hooks the delegate to its Click.
+        /// </summary>
+        public ComButton(ComBar comBar, string caption, string tag, string tooltip, Bitmap bmpPicture, bool visible, DelegateCommandBarButtonEvent_Click comBarButtonClick)
+        {
+            ComBar = comBar;
+            ComBarButton = (CommandBarButton)comBar.Handle.Controls.Add(MsoControlType.msoControlButton, Missing.Value, Missing.Value, Missing.Value, true);
+            ComBarButton.Caption = caption;
+            ComBarButton.Tag = tag;
+            ComBarButton.TooltipText = tooltip;
+            ComBarButton.Visible = visible;
+            SetButtonImage(bmpPicture);
+
+            ComBarButtonClick = comBarButtonClick;
+            ComButtonEvents = (_CommandBarButtonEvents_Event)ComBarButton;
+            ComButtonEvents.Click += new _CommandBarButtonEvents_ClickEventHandler(ComBarButtonClick);
+        }
+
+        /// <summary>
+        /// Unhooks the delegate from the button's Click.
+        /// </summary>
+        public void FreeEvent()
+        {
+            ComButtonEvents.Click -= new _CommandBarButtonEvents_ClickEventHandler(ComBarButtonClick);
+        }
+
+        /// <summary>
         /// Private method to set the Button image.
         /// </summary>
         private void SetButtonImage(Bitmap bmpPicture)

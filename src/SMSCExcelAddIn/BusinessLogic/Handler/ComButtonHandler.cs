@@ -29,14 +29,26 @@ namespace SMSCExcelAddIn.BusinessLogic.Handler
             _ComButtons.Add(comButton);
         }
 
+        ~ComButtonHandler()
+        {
+            Delete();
+        }
+
         public void Delete()
         {
             foreach (ComButton cbutn in _ComButtons)
             {
                 // The click handler is released before the button is deleted. The list is cleared,
                 // so a second Delete does nothing.
-                cbutn.FreeEvent();
-                cbutn.Delete();
+                try
+                {
+                    cbutn.FreeEvent();
+                    cbutn.Delete();
+                }
+                catch
+                {
+                    // when workbook is closed before, there are no buttons left
+                }
             }
             _ComButtons.Clear();
         }

@@ -1,0 +1,67 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ExcelHost;
+using Microsoft.Office.Core;
+using Xunit;
+
+namespace SMSCExcelAddIn.Tests
+{
+    /// <summary>The add-in loaded in the stand-in Excel, as Excel loads it.</summary>
+    [Collection("Gateway")]
+    public class HostTests
+    {
+        private static HostForm Open(string version)
+        {
+            string csv = Path.GetTempFileName();
+            File.WriteAllLines(csv, new[] { "0170 1234567" });
+            HostForm host = new HostForm(csv, "A1", version);
+            host.Show();
+            return host;
+        }
+
+        private static string[] Captions(HostForm host)
+        {
+            return host.Bar.Controls.Cast<Control>().Select(b => b.Text).ToArray();
+        }
+
+        private static void Press(HostForm host, string caption)
+        {
+            host.Bar.Controls.Cast<Button>().Single(b => b.Text == caption).PerformClick();
+        }
+
+        [Fact]
+        public void Ribbon_from_version_12_has_both_buttons_wired_to_the_add_in()
+        {
+            Ui.SetAccount("", "");
+            HostForm host = Open("14.0");
+            Assert.Equal(new[] { "SMS Senden", "Einstellungen" }, Captions(host));
+
+            string[] seen = Ui.Run(() => Press(host, "SMS Senden"), Ui.Ok).ToArray();
+            Assert.Contains("Bitte geben Sie unter Einstellungen erst die Zugangsdaten ein!", seen[0]);
+            seen = Ui.Run(() => Press(host, "Einstellungen"), f => Ui.Click(f, "butCancel")).ToArray();
+            Assert.Equal(new[] { "frmOption" }, seen);
+            host.Close();
+        }
+
+        [Fact]
+        public void Standard_bar_before_version_12_has_both_buttons_until_shutdown()
+        {
+            Ui.SetAccount("", "");
+            HostForm host = null;
+            // Mono can't turn a bitmap into a button picture, and the add-in says so once per button.
+            string[] seen = Ui.Run(() => host = Open("11.0"), Ui.Ok, Ui.Ok).ToArray();
+            Assert.All(seen, s => Assert.Contains("NotImplementedException", s));
+            Assert.Equal(new[] { "SMS Senden", "Einstellungen" }, Captions(host));
+            CommandBarControls controls = host.Excel.CommandBars["Standard"].Controls;
+            Assert.Equal(new[] { "senden", "config" }, controls.Cast<CommandBarButton>().Select(b => b.Tag));
+
+            seen = Ui.Run(() => controls.Cast<CommandBarButton>().First().Execute(), Ui.Ok).ToArray();
+            Assert.Contains("Bitte geben Sie unter Einstellungen erst die Zugangsdaten ein!", seen[0]);
+
+            host.Close();
+            Assert.Equal(0, controls.Count);
+            Assert.Empty(host.Excel.CommandBars.Cast<CommandBar>());
+        }
+    }
+}
