@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ExcelHost;
@@ -11,35 +10,21 @@ namespace SMSCExcelAddIn.Tests
     [Collection("Gateway")]
     public class HostTests
     {
-        private static HostForm Open(string version)
-        {
-            string csv = Path.GetTempFileName();
-            File.WriteAllLines(csv, new[] { "0170 1234567" });
-            HostForm host = new HostForm(csv, "A1", version);
-            host.Show();
-            return host;
-        }
-
         private static string[] Captions(HostForm host)
         {
             return host.Bar.Controls.Cast<Control>().Select(b => b.Text).ToArray();
-        }
-
-        private static void Press(HostForm host, string caption)
-        {
-            host.Bar.Controls.Cast<Button>().Single(b => b.Text == caption).PerformClick();
         }
 
         [Fact]
         public void Ribbon_from_version_12_has_both_buttons_wired_to_the_add_in()
         {
             Ui.SetAccount("", "");
-            HostForm host = Open("14.0");
+            HostForm host = Ui.OpenHost(new[] { "0170 1234567" }, "A1", "14.0");
             Assert.Equal(new[] { "SMS Senden", "Einstellungen" }, Captions(host));
 
-            string[] seen = Ui.Run(() => Press(host, "SMS Senden"), Ui.Ok).ToArray();
+            string[] seen = Ui.Run(() => Ui.Press(host, "SMS Senden"), Ui.Ok).ToArray();
             Assert.Contains("Bitte geben Sie unter Einstellungen erst die Zugangsdaten ein!", seen[0]);
-            seen = Ui.Run(() => Press(host, "Einstellungen"), f => Ui.Click(f, "butCancel")).ToArray();
+            seen = Ui.Run(() => Ui.Press(host, "Einstellungen"), f => Ui.Click(f, "butCancel")).ToArray();
             Assert.Equal(new[] { "frmOption" }, seen);
             host.Close();
         }
@@ -50,7 +35,7 @@ namespace SMSCExcelAddIn.Tests
             Ui.SetAccount("", "");
             HostForm host = null;
             // Mono can't turn a bitmap into a button picture, and the add-in says so once per button.
-            string[] seen = Ui.Run(() => host = Open("11.0"), Ui.Ok, Ui.Ok).ToArray();
+            string[] seen = Ui.Run(() => host = Ui.OpenHost(new[] { "0170 1234567" }, "A1", "11.0"), Ui.Ok, Ui.Ok).ToArray();
             Assert.All(seen, s => Assert.Contains("NotImplementedException", s));
             Assert.Equal(new[] { "SMS Senden", "Einstellungen" }, Captions(host));
             CommandBarControls controls = host.Excel.CommandBars["Standard"].Controls;

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Dalmemex.Libraries.ObjTools;
+using ExcelHost;
 using SMSCExcelAddIn.BusinessLogic.Config;
 using Xunit;
 
@@ -38,18 +39,27 @@ namespace SMSCExcelAddIn.Tests
                     return;
                 last = top;
                 string shown = Describe(top);
-                try
+                if (seen.Count >= steps.Length || DateTime.Now >= deadline)
                 {
-                    if (seen.Count >= steps.Length || DateTime.Now >= deadline)
-                        throw new InvalidOperationException("unexpected dialog");
-                    seen.Add(shown);
-                    steps[seen.Count - 1](top);
-                }
-                catch (Exception ex)
-                {
-                    faults.Add(shown + ": " + ex);
+                    faults.Add("unexpected dialog " + shown);
                     top.DialogResult = DialogResult.Cancel;
+                    return;
                 }
+                seen.Add(shown);
+                Action<Form> step = steps[seen.Count - 1];
+                // Posted, so that a dialog which the step opens runs its loop outside this tick.
+                top.BeginInvoke((MethodInvoker)(() =>
+                {
+                    try
+                    {
+                        step(top);
+                    }
+                    catch (Exception ex)
+                    {
+                        faults.Add(shown + ": " + ex);
+                        top.DialogResult = DialogResult.Cancel;
+                    }
+                }));
             };
             timer.Start();
             try
@@ -79,6 +89,21 @@ namespace SMSCExcelAddIn.Tests
         public static void Click(Control parent, string name)
         {
             Find<Button>(parent, name).PerformClick();
+        }
+
+        /// <summary>Opens the stand-in Excel on a sheet of ";"-separated lines, with the add-in loaded.</summary>
+        public static HostForm OpenHost(string[] lines, string selection, string version = "14.0")
+        {
+            string csv = Path.GetTempFileName();
+            File.WriteAllLines(csv, lines);
+            HostForm host = new HostForm(csv, selection, version);
+            host.Show();
+            return host;
+        }
+
+        public static void Press(HostForm host, string caption)
+        {
+            host.Bar.Controls.Cast<Button>().Single(b => b.Text == caption).PerformClick();
         }
 
         /// <summary>Stores the account as the settings dialog does, and no own proxy.</summary>
