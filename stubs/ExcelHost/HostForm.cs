@@ -4,7 +4,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -19,8 +18,6 @@ namespace ExcelHost
         private class RibbonControl : IRibbonControl
         {
             public string Id { get; set; }
-            public object Context { get; set; }
-            public string Tag { get; set; }
         }
 
         private readonly int rows;
@@ -70,7 +67,7 @@ namespace ExcelHost
             XDocument ui = XDocument.Parse(((IRibbonExtensibility)AddIn).GetCustomUI("Microsoft.Excel.Workbook"));
             foreach (XElement button in ui.Descendants(ui.Root.Name.Namespace + "button"))
             {
-                RibbonControl control = new RibbonControl { Id = (string)button.Attribute("id"), Context = Excel };
+                RibbonControl control = new RibbonControl { Id = (string)button.Attribute("id") };
                 MethodInfo onAction = AddIn.GetType().GetMethod((string)button.Attribute("onAction"), new[] { typeof(IRibbonControl) });
                 if (onAction == null)
                     throw new MissingMethodException("Kein Callback " + button.Attribute("onAction") + " für " + control.Id);

@@ -6,11 +6,11 @@ using System.Collections.Generic;
 
 namespace Microsoft.Office.Core
 {
-    public enum MsoBarPosition { msoBarLeft = 0, msoBarTop = 1 }
+    public enum MsoBarPosition { msoBarTop }
 
-    public enum MsoButtonStyle { msoButtonIcon = 1, msoButtonCaption = 2, msoButtonIconAndCaption = 3 }
+    public enum MsoButtonStyle { msoButtonCaption, msoButtonIconAndCaption }
 
-    public enum MsoControlType { msoControlButton = 1 }
+    public enum MsoControlType { msoControlButton }
 
     public interface IRibbonExtensibility
     {
@@ -20,8 +20,6 @@ namespace Microsoft.Office.Core
     public interface IRibbonControl
     {
         string Id { get; }
-        object Context { get; }
-        string Tag { get; }
     }
 
     public delegate void _CommandBarButtonEvents_ClickEventHandler(CommandBarButton Ctrl, ref bool CancelDefault);
@@ -36,7 +34,7 @@ namespace Microsoft.Office.Core
         void Delete(object Temporary);
     }
 
-    public class CommandBars : IEnumerable
+    public class CommandBars
     {
         private readonly List<CommandBar> bars = new List<CommandBar>();
         private readonly object application;
@@ -69,11 +67,6 @@ namespace Microsoft.Office.Core
         {
             bars.Remove(bar);
         }
-
-        public IEnumerator GetEnumerator()
-        {
-            return bars.GetEnumerator();
-        }
     }
 
     public class CommandBar
@@ -103,11 +96,6 @@ namespace Microsoft.Office.Core
     public class CommandBarControls : IEnumerable
     {
         private readonly List<CommandBarButton> controls = new List<CommandBarButton>();
-
-        public int Count
-        {
-            get { return controls.Count; }
-        }
 
         public CommandBarButton Add(object Type = null, object Id = null, object Parameter = null, object Before = null, object Temporary = null)
         {

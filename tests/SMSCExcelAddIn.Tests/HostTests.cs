@@ -10,9 +10,14 @@ namespace SMSCExcelAddIn.Tests
     [Collection("Gateway")]
     public class HostTests
     {
-        private static string[] Captions(HostForm host)
+        /// <summary>With no account, "SMS Senden" asks for it, and "Einstellungen" opens the settings.</summary>
+        private static void AssertBothButtonsReachTheAddIn(HostForm host)
         {
-            return host.Bar.Controls.Cast<Control>().Select(b => b.Text).ToArray();
+            Assert.Equal(new[] { "SMS Senden", "Einstellungen" }, host.Bar.Controls.Cast<Control>().Select(b => b.Text));
+            string[] seen = Ui.Run(() => Ui.Press(host, "SMS Senden"), Ui.Ok).ToArray();
+            Assert.Contains("Bitte geben Sie unter Einstellungen erst die Zugangsdaten ein!", seen[0]);
+            seen = Ui.Run(() => Ui.Press(host, "Einstellungen"), f => Ui.Click(f, "butCancel")).ToArray();
+            Assert.Equal(new[] { "frmOption" }, seen);
         }
 
         [Fact]
@@ -20,12 +25,7 @@ namespace SMSCExcelAddIn.Tests
         {
             Ui.SetAccount("", "");
             HostForm host = Ui.OpenHost(new[] { "0170 1234567" }, "A1", "14.0");
-            Assert.Equal(new[] { "SMS Senden", "Einstellungen" }, Captions(host));
-
-            string[] seen = Ui.Run(() => Ui.Press(host, "SMS Senden"), Ui.Ok).ToArray();
-            Assert.Contains("Bitte geben Sie unter Einstellungen erst die Zugangsdaten ein!", seen[0]);
-            seen = Ui.Run(() => Ui.Press(host, "Einstellungen"), f => Ui.Click(f, "butCancel")).ToArray();
-            Assert.Equal(new[] { "frmOption" }, seen);
+            AssertBothButtonsReachTheAddIn(host);
             host.Close();
         }
 
@@ -37,16 +37,13 @@ namespace SMSCExcelAddIn.Tests
             // Mono can't turn a bitmap into a button picture, and the add-in says so once per button.
             string[] seen = Ui.Run(() => host = Ui.OpenHost(new[] { "0170 1234567" }, "A1", "11.0"), Ui.Ok, Ui.Ok).ToArray();
             Assert.All(seen, s => Assert.Contains("NotImplementedException", s));
-            Assert.Equal(new[] { "SMS Senden", "Einstellungen" }, Captions(host));
             CommandBarControls controls = host.Excel.CommandBars["Standard"].Controls;
             Assert.Equal(new[] { "senden", "config" }, controls.Cast<CommandBarButton>().Select(b => b.Tag));
-
-            seen = Ui.Run(() => controls.Cast<CommandBarButton>().First().Execute(), Ui.Ok).ToArray();
-            Assert.Contains("Bitte geben Sie unter Einstellungen erst die Zugangsdaten ein!", seen[0]);
+            AssertBothButtonsReachTheAddIn(host);
 
             host.Close();
-            Assert.Equal(0, controls.Count);
-            Assert.Empty(host.Excel.CommandBars.Cast<CommandBar>());
+            Assert.Empty(controls.Cast<CommandBarButton>());
+            Assert.Throws<System.ArgumentException>(() => host.Excel.CommandBars["Standard"]);
         }
     }
 }
