@@ -75,7 +75,7 @@ namespace SMSCExcelAddIn.Tests
             return seen;
         }
 
-        public static string Describe(Form form)
+        private static string Describe(Form form)
         {
             FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
             return text != null ? form.Text + ": " + text.GetValue(form) : form.Name;
