@@ -44,11 +44,12 @@ namespace SMSCExcelAddIn
                 {
                     if ((int)sk.GetValue("Debugging", 0) == 1)
                     {
-                        TraceLogFileStream = new FileStream(Path.GetTempPath() + @"\SMSCExcelAddIn_Trace_Log.txt", FileMode.OpenOrCreate);
-                        System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.TextWriterTraceListener(TraceLogFileStream));
+                        TraceLogFileStream = new FileStream(Path.GetTempPath() + @"\SMSCExcelAddIn_Trace_Log.txt", FileMode.Create);
+                        System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.TextWriterTraceListener(TraceLogFileStream, "SMSCExcelAddIn"));
                         System.Diagnostics.Trace.WriteLine("Start SMSCExcelAddIn " + DateTime.Now.ToString());
                         System.Diagnostics.Trace.AutoFlush = true;
                     }
+                    sk.Close();
                 }
             }
             catch (Exception ee)
@@ -95,6 +96,7 @@ namespace SMSCExcelAddIn
             {
                 if (TraceLogFileStream != null)
                 {
+                    System.Diagnostics.Trace.Listeners.Remove("SMSCExcelAddIn");
                     TraceLogFileStream.Close();
                     TraceLogFileStream = null;
                 }

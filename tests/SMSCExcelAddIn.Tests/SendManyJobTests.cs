@@ -60,6 +60,29 @@ namespace SMSCExcelAddIn.Tests
         }
 
         [Fact]
+        public void Fixed_line_rows_under_German_culture_go_at_the_given_time()
+        {
+            Ui.SetAccount("1001", "geheim");
+            HostForm host = Ui.OpenHost(new[] { "Handynummer;SMS-Text", "0170 1111111;Hallo", "0170 2222222;Tschüss" }, "A1:B3");
+            Ui.InCulture("de-DE", () => Ui.Run(() => Ui.Press(host, "SMS Senden"),
+                f => Ui.Click(f, "butNext"),
+                f =>
+                {
+                    Ui.Find<ComboBox>(f, "cbSMSType").SelectedIndex = 4;
+                    Ui.Find<TextBox>(f, "txtSender").Text = "0301234";
+                    Ui.Find<TextBox>(f, "txtSendDate").Text = "24.12.2026";
+                    Ui.Find<TextBox>(f, "txtSendTime").Text = "10:30";
+                    Ui.Click(f, "butSend");
+                },
+                Ui.Yes,
+                f => Ui.Click(f, "butCancel")));
+            host.Close();
+
+            Assert.Equal(new[] { "+491701111111 2026-12-24 10:30:00 Hallo", "+491702222222 2026-12-24 10:30:00 Tschüss" },
+                gateway.TakeMessages().Select(m => m.Split('\t')[3] + " " + m.Split('\t')[4] + " " + m.Split('\t')[5]));
+        }
+
+        [Fact]
         public void Data_view_stays_open_until_one_column_holds_the_numbers()
         {
             Ui.SetAccount("2002", "geheim");

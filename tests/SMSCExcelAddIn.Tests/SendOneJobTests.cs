@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using ExcelHost;
+using SMSCExcelAddIn.BusinessLogic.Helper;
 using Xunit;
 
 namespace SMSCExcelAddIn.Tests
@@ -54,12 +55,14 @@ namespace SMSCExcelAddIn.Tests
             Assert.Equal("der Auftrag wurde angenommen JobID:" + Column(messages[0], 0), info);
         }
 
-        [Fact]
-        public void Fixed_line_type_sends_each_number_as_its_own_job_at_the_given_time()
+        [Theory]
+        [InlineData("en-US")]
+        [InlineData("de-DE")]
+        public void Fixed_line_type_sends_each_number_as_its_own_job_at_the_given_time(string culture)
         {
             HostForm host = Ui.OpenHost(new[] { "0170 1234567", "0171 2345678" }, "A1:A2");
             string info = null;
-            Ui.Run(() => Ui.Press(host, "SMS Senden"),
+            Ui.InCulture(culture, () => Ui.Run(() => Ui.Press(host, "SMS Senden"),
                 f =>
                 {
                     Ui.Find<ComboBox>(f, "cbSMSType").SelectedIndex = 4;
@@ -74,7 +77,7 @@ namespace SMSCExcelAddIn.Tests
                 {
                     info = Ui.Find<Label>(f, "labInfo").Text;
                     Ui.Click(f, "butCancel");
-                });
+                }));
             host.Close();
 
             string[] messages = gateway.TakeMessages();
@@ -84,6 +87,12 @@ namespace SMSCExcelAddIn.Tests
             Assert.All(messages, m => Assert.Equal("2026-12-24 10:30:00", Column(m, 4)));
             Assert.NotEqual(Column(messages[0], 0), Column(messages[1], 0));
             Assert.Equal("die Aufträge wurde angenommen JobIDs:" + Column(messages[0], 0) + " " + Column(messages[1], 0) + " ", info);
+        }
+
+        [Fact]
+        public void Dollar_sign_is_counted_as_its_GSM_code()
+        {
+            Assert.Equal(new byte[] { 2 }, GsmChar.ConvertISO88591StringToGSM7Byte("$"));
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -89,6 +90,21 @@ namespace SMSCExcelAddIn.Tests
         public static void Click(Control parent, string name)
         {
             Find<Button>(parent, name).PerformClick();
+        }
+
+        /// <summary>Runs the action under the culture that a user's Windows is set to.</summary>
+        public static void InCulture(string name, Action action)
+        {
+            CultureInfo before = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = before;
+            }
         }
 
         /// <summary>Opens the stand-in Excel on a sheet of ";"-separated lines, with the add-in loaded.</summary>

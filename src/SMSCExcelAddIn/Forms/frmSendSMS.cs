@@ -786,15 +786,15 @@ namespace SMSCExcelAddIn.Forms
             if (smsType == SmsCSoap.SmsTextTyp.PSTNFixedLine)
             {
                 // The fixed-line call takes recipients as one newline-separated string and the
-                // time as text in the fixed "MM/dd/yyyy HH:mm:ss" layout. This does not depend on
-                // the user's culture.
+                // time as text in the fixed "MM/dd/yyyy HH:mm:ss" layout. The invariant culture
+                // keeps the slashes whatever the user's date separator is.
                 SmsCSoap.SOAPResponseOfCreateJobInfo[] rst = SendObj.SendMobileOrFixlineSMS(Singleton<SMSCAccount>.UniqueInstance.Serial
                                                                      , Singleton<SMSCAccount>.UniqueInstance.Password
                                                                      , "ExcelToSMSCreator"
                                                                      , smsSender
                                                                      , string.Join("\n", recipiens.ToArray())
                                                                      , smsMsg
-                                                                     , dt.ToString("MM/dd/yyyy HH:mm:ss"));
+                                                                     , dt.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
 
 
                 string jobIds = "";
@@ -828,7 +828,7 @@ namespace SMSCExcelAddIn.Forms
                 }
                 else
                 {
-                    if (rst.Length > 0)
+                    if (rst != null && rst.Length > 0)
                     {
                         SetInfo("Es ist ein Fehler aufgetretten!\r\n" + rst[0].StatusCode.ToString(), Color.Red);
                     }
@@ -867,7 +867,7 @@ namespace SMSCExcelAddIn.Forms
                 }
                 else
                 {
-                    SetInfo("Es ist ein Fehler aufgetretten!\r\n" + rst.StatusCode.ToString(), Color.Red);
+                    SetInfo("Es ist ein Fehler aufgetretten!" + (rst != null ? "\r\n" + rst.StatusCode.ToString() : ""), Color.Red);
                 }
             }
         }
@@ -907,12 +907,12 @@ namespace SMSCExcelAddIn.Forms
                     recipienList.Add(recipiens.ToString());
                     DateTime dt;
 
-                    // A per-row send time is parsed strictly. A bad cell throws into the outer
-                    // catch, which ends the loop and skips all remaining rows.
+                    // The send time, per row or from the dialog, is parsed strictly. A bad value
+                    // throws into the outer catch, which ends the loop and skips all remaining rows.
                     if(sendezeitColIndex > -1)
                          dt = DateTime.Parse(row.GetValueFromType(ColumnType.Sendezeit));
                     else
-                        DateTime.TryParse(this.txtSendDate.Text + " " + this.txtSendTime.Text, out dt);
+                        dt = DateTime.Parse(this.txtSendDate.Text + " " + this.txtSendTime.Text);
                         
                     // These overwrite the parameters, so each row uses its own text and sender
                     // instead of the dialog values.
@@ -930,7 +930,7 @@ namespace SMSCExcelAddIn.Forms
                                                                      , smsSender
                                                                      , string.Join("\n", recipienList.ToArray())
                                                                      , smsMsg
-                                                                     ,dt.ToString("MM/dd/yyyy HH:mm:ss"));
+                                                                     ,dt.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
 
 
                         string jobIds = "";
@@ -958,7 +958,7 @@ namespace SMSCExcelAddIn.Forms
                         else
                         {
                             isError = true;
-                            if (rst.Length > 0)
+                            if (rst != null && rst.Length > 0)
                             {
                                 fileLine = "Fehler," + rst[0].StatusCode.ToString() + ";" + fileLine;
                                 SetInfo("Es ist ein Fehler aufgetretten!\r\n" + rst[0].StatusCode.ToString(), Color.Red);
@@ -1004,10 +1004,11 @@ namespace SMSCExcelAddIn.Forms
                         else
                         {
                             isError = true;
-                            fileLine = "Fehler," + rst.StatusCode.ToString() + ";" + fileLine;
+                            string status = rst != null ? rst.StatusCode.ToString() : "Unbekannt";
+                            fileLine = "Fehler," + status + ";" + fileLine;
                             if (this.OnSendError != null)
-                                this.OnSendError(this, this.dataTable, row, rst.StatusCode.ToString());
-                            SetInfo("Es ist ein Fehler aufgetretten!\r\n" + rst.StatusCode.ToString(), Color.Red);
+                                this.OnSendError(this, this.dataTable, row, status);
+                            SetInfo("Es ist ein Fehler aufgetretten!\r\n" + status, Color.Red);
                         }
                     }
                     // Exactly one line per processed row.

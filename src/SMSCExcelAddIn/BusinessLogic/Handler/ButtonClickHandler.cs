@@ -149,6 +149,7 @@ namespace SMSCExcelAddIn.BusinessLogic.Handler
                             }
                             else if (result == DialogResult.Retry)
                             {
+                                frm.Dispose(); frmDataView.Dispose();
                                 continue;
                             }
 

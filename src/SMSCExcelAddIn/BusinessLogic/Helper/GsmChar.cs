@@ -22,7 +22,7 @@ namespace SMSCExcelAddIn.BusinessLogic.Helper
         static readonly byte[][] CharacterSets = new byte[][]{
             new byte[]{64, 0, 64, 64},
             new byte[]{163, 1, 163, 0x01},
-            new byte[]{36, 36, 36, 0x24},
+            new byte[]{36, 2, 36, 0x24},
             new byte[]{165, 3, 165, 0x03},
             new byte[]{232, 4, 232, 0x04},
             new byte[]{233, 5, 233, 0x05},
@@ -166,6 +166,7 @@ namespace SMSCExcelAddIn.BusinessLogic.Helper
 			new byte[]{(byte)'\\',	47}, //Backslash
 			new byte[]{(byte)'~',	61}, //Tilde
 			new byte[]{(byte)'^', 	20}, //Hochsetzen
+			new byte[]{(byte)'|',	64}, //senkrechter Strich
 		};
         #endregion
 
