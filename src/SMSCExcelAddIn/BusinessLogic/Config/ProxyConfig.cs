@@ -21,7 +21,7 @@ namespace SMSCExcelAddIn.BusinessLogic.Config {
 		{
 			// Values are cast straight from the registry, so a value stored under another registry
 			// type makes the getter throw.
-			get { return (int)SMSCKey.GetValue("OwnProxyHostIsSet", (object)0); }
+			get { return (int)SMSCKey.GetValue("OwnProxyHostIsSet", 0); }
 			set { SMSCKey.SetValue("OwnProxyHostIsSet", value);}
 		}
 		
@@ -33,7 +33,7 @@ namespace SMSCExcelAddIn.BusinessLogic.Config {
 
         public int ProxyPort
 		{
-			get { return (int)SMSCKey.GetValue("ProxyPort", (object)0); }
+			get { return (int)SMSCKey.GetValue("ProxyPort", 0); }
 			set { SMSCKey.SetValue("ProxyPort", value);}
 		}
 
