@@ -58,8 +58,8 @@ namespace SMSCExcelAddIn.Forms
 		/// </summary>
 		public Image SizeButtonIcon(Image imgFullSize)
 		{
-			int num = (int)Math.Truncate(Math.Round(2500 / (double)imgFullSize.Height));
-			Bitmap bitmap = new Bitmap((int)(imgFullSize.Width * 0.01f * num), (int)(imgFullSize.Height * 0.01f * num));
+			int percent = (int)Math.Round(2500 / (double)imgFullSize.Height);
+			Bitmap bitmap = new Bitmap((int)(imgFullSize.Width * 0.01f * percent), (int)(imgFullSize.Height * 0.01f * percent));
 			Graphics graphics = Graphics.FromImage(bitmap);
 			graphics.DrawImage(imgFullSize, new Rectangle(0, 0, bitmap.Width, bitmap.Height), 0, 0, imgFullSize.Width, imgFullSize.Height, GraphicsUnit.Pixel);
 			graphics.Dispose();
